@@ -29,7 +29,7 @@ namespace Melnotro.DxpAppServer.StatusReport.Collectors
                 string config = Path.Combine(key.GetValue("InstallPath") as string ?? string.Empty, "config", "applicationHost.config");
                 if (File.Exists(config))
                 {
-                    zip.AddFile(config, "IIS");
+                    zip.AddEntry("IIS/applicationHost.config", File.ReadAllBytes(config));
                 }
             }
         }

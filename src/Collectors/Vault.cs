@@ -35,8 +35,8 @@ namespace Melnotro.DxpAppServer.StatusReport.Collectors
             {
                 foreach (string file in Directory.GetFiles(installPath, pattern, SearchOption.AllDirectories))
                 {
-                    string folder = Path.GetDirectoryName(file).Substring(installPath.TrimEnd(Path.DirectorySeparatorChar).Length);
-                    zip.AddFile(file, "Vault" + folder);
+                    // Read here, so that a file that can't be read fails this part, not the packing.
+                    zip.AddEntry("Vault" + file.Substring(installPath.TrimEnd(Path.DirectorySeparatorChar).Length), File.ReadAllBytes(file));
                 }
             }
         }
