@@ -168,7 +168,7 @@ namespace Melnotro.DxpAppServer.StatusReport.Classes
                 sm.FileName = zipFile;
                 this.WorkThread = new System.Threading.Thread(sm.PerformOperation);
                 this.WorkThread.Start();
-                // Returns only after collection ends or is aborted, so the steps below always run
+                // Returns only after collection ends or is aborted, so the steps below only run
                 // afterwards.
                 this.WaitWorkThread();
             }
@@ -180,6 +180,13 @@ namespace Melnotro.DxpAppServer.StatusReport.Classes
             // Unsubscribed so this manager no longer posts to the form.
             sm.OnProcess -= this.OnProcess;
 
+            // Closing the form stopped the collection, so there is nothing to save.
+            if (this.IsDisposed)
+            {
+                Utils.ClearTempFolder();
+                return;
+            }
+
             // Shows a save as dialog.
             SaveFileDialog saveDialog = new SaveFileDialog();
             saveDialog.Filter = "zip files (*.zip)|*.zip";
@@ -189,10 +196,10 @@ namespace Melnotro.DxpAppServer.StatusReport.Classes
             if (saveDialog.ShowDialog() == DialogResult.OK)
             {
                 string savePath = saveDialog.FileName;
-                File.Copy(zipFile, saveDialog.FileName, true);
-                this.listBoxLog.Items.Add(string.Format("- Status: Saved to {0}", savePath));
                 if (File.Exists(zipFile))
                 {
+                    File.Copy(zipFile, saveDialog.FileName, true);
+                    this.listBoxLog.Items.Add(string.Format("- Status: Saved to {0}", savePath));
                     // The path is quoted so paths with spaces work.
                     string explorerLine = " /select, \"" + savePath + "\"";
                     ProcessStartInfo info = new ProcessStartInfo("explorer.exe", explorerLine);
@@ -203,6 +210,8 @@ namespace Melnotro.DxpAppServer.StatusReport.Classes
             {
                 this.listBoxLog.Items.Add("- Status: Cancelled");
             }
+
+            saveDialog.Dispose();
             
             // The temp folder is cleared whether the archive was saved or not.
             Utils.ClearTempFolder();

@@ -1,9 +1,13 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Melnotro.DxpAppServer.StatusReport.Classes;
 using Melnotro.DxpAppServer.StatusReport.Collectors;
 using Xunit;
+
+// The collectors' errors go to the shown form, so no test runs beside another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Melnotro.DxpAppServer.StatusReport.Tests
 {
@@ -49,6 +53,29 @@ namespace Melnotro.DxpAppServer.StatusReport.Tests
             Assert.True(Directory.Exists(folder));
             Utils.ClearTempFolder();
             Assert.False(Directory.Exists(folder));
+        }
+
+        [Fact]
+        public void CloseDuringCollectionStopsItWithoutAskingToSave()
+        {
+            bool asked = false;
+            Timer timer = new Timer { Interval = 1 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    // A form other than this one can only be the save dialog.
+                    asked |= open != this.form;
+                    open.Close();
+                }
+            };
+            this.form.Show();
+            timer.Start();
+            typeof(ProcessForm).GetMethod("ButtonCollect_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this.form, new object[] { null, null });
+            timer.Stop();
+            Assert.True(this.form.IsDisposed);
+            Assert.False(asked);
+            Assert.False(Directory.Exists(Path.GetDirectoryName(Utils.TempLogFilePath(false))));
         }
     }
 }
