@@ -73,9 +73,8 @@ namespace Melnotro.DxpAppServer.StatusReport.Classes
             // 
             // labelInfoHeader
             // 
-            this.labelInfoHeader.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.labelInfoHeader.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelInfoHeader.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.labelInfoHeader.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.labelInfoHeader.Location = new System.Drawing.Point(12, 9);
             this.labelInfoHeader.Name = "labelInfoHeader";
             this.labelInfoHeader.Size = new System.Drawing.Size(476, 53);
